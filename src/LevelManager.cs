@@ -62,7 +62,7 @@ public class LevelManager : MonoBehaviour {
 	public static float Desert3SilverTime = 30f;
 	public static float Desert4SilverTime = 40f;
 	public static float Desert5SilverTime = 45f;
-	public static float Desert6SilverTime = 30f;
+	public static float Desert6SilverTime = 50f;
 	public static float Desert7SilverTime = 40f;
 	public static float Desert8SilverTime = 50f;
 	public static float Desert9SilverTime = 55f;

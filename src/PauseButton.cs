@@ -24,7 +24,8 @@ public class PauseButton : MonoBehaviour
         paused = !paused;
         pauseScreen.SetActive(!pauseScreen.activeInHierarchy);
 
-        // Only the unpause path restores timeScale; pausing leaves timeScale as it was.
+        // Pausing stops time; the unpause path restores it.
+        Time.timeScale = 0;
         if(!pauseScreen.activeInHierarchy)
         {
             inGameUI.SetActive(true);

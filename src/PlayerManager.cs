@@ -17,8 +17,9 @@ public class PlayerManager : MonoBehaviour
 
 	private void Start()
 	{
-		// Start only raises the flag; the spawn itself happens in Update, and it keeps being
-		// retried until a spawn point is set.
+		// The level's spawn point is where its PlayerManager stands. Start only raises the flag;
+		// the spawn itself happens in Update.
+		SPAWNPOINT = transform.position;
 		RESPAWNPLAYER = true;
 	}
 
@@ -35,13 +36,14 @@ public class PlayerManager : MonoBehaviour
 			PLAYER.SetActive(false);
 		}
 
-		// This block runs on every frame while PLAYERDEAD is true. Only Respawn clears the flag.
+		// This block runs once per death: it clears the flag, so the death counts once.
 		if(PLAYERDEAD)
 		{
 			PauseButton.canPause = false;
 			DEATHCOUNT++;
 			LIFECOUNT--;
 			PLAYER.GetComponent<BoxCollider2D>().enabled = false;
+			PLAYERDEAD = false;
 		}
 
 	}
@@ -70,8 +72,10 @@ public class PlayerManager : MonoBehaviour
 		}
 		// Recharge - set playerDead to false
 		PLAYERDEAD = false;
-		// The player may have been deactivated during loading, so reactivate it here.
+		// The player may have been deactivated during loading, so reactivate it here, and turn
+		// back on the collider its death turned off.
 		PLAYER.SetActive(true);
+		PLAYER.GetComponent<BoxCollider2D>().enabled = true;
 		PLAYER.transform.position = SPAWNPOINT;
 		RESPAWNPLAYER = false;
 		PauseButton.canPause = true;
