@@ -69,7 +69,7 @@ public static class Scenes
         return go;
     }
 
-    static T Control<T>(string name, GameObject parent) where T : MonoBehaviour, new()
+    static T MakeWithImage<T>(string name, GameObject parent) where T : MonoBehaviour, new()
     {
         GameObject go = Make(name, parent);
         go.AddComponent<Image>();
@@ -151,14 +151,15 @@ public static class Scenes
         List<SelectLevelButton> levelButtons = new List<SelectLevelButton>();
         for (int i = 0; i < panels.Length; i++)
         {
-            ChaptersButton chapter = Control<ChaptersButton>(chapterNames[i], chapters);
+            ChaptersButton chapter = MakeWithImage<ChaptersButton>(chapterNames[i], chapters);
             chapter.SelectChapterPanel = chapters;
             chapter.ChapterPanel = panels[i];
             chapter.gameObject.AddComponent<Button>().onClick.AddListener(chapter.OnClick);
-            if (i > 0) panels[i].AddComponent<DesertWorldPanel>().selectChapterPanel = chapters;
-            for (int level = 1; level <= 10 && i > 0; level++)
+            if (i == 0) continue;
+            panels[i].AddComponent<DesertWorldPanel>().selectChapterPanel = chapters;
+            for (int level = 1; level <= 10; level++)
             {
-                SelectLevelButton levelButton = Control<SelectLevelButton>("Level" + i + "-" + level, panels[i]);
+                SelectLevelButton levelButton = MakeWithImage<SelectLevelButton>("Level" + i + "-" + level, panels[i]);
                 levelButton.LevelName = levelButton.name;
                 levelButton.trophies = medals;
                 levelButton.gameObject.AddComponent<Button>().onClick.AddListener(levelButton.OnClick);
@@ -166,7 +167,7 @@ public static class Scenes
             }
         }
         panels[0].AddComponent<PracticeWorldPanel>().selectChaptersPanel = chapters;
-        LevelSelectButton practice = Control<LevelSelectButton>("Practice", panels[0]);
+        LevelSelectButton practice = MakeWithImage<LevelSelectButton>("Practice", panels[0]);
         practice.selectWorldScreen = worlds;
         practice.scene = "Practice";
         practice.gameObject.AddComponent<Button>().onClick.AddListener(practice.OnClick);
@@ -197,14 +198,14 @@ public static class Scenes
         TextFlash textFlash = flash.AddComponent<TextFlash>();
         textFlash.DayColor = Color.black;
         textFlash.NightColor = Color.white;
-        PauseButton pauseButton = Control<PauseButton>("Pause", inGameUI);
+        PauseButton pauseButton = MakeWithImage<PauseButton>("Pause", inGameUI);
         pauseButton.gameObject.AddComponent<Button>().onClick.AddListener(pauseButton.OnClick);
         touchControls = Make("TouchControls", inGameUI);
         touchControls.AddComponent<TouchControls>();
-        LeftArrow left = Control<LeftArrow>("Left", touchControls);
-        RightArrow right = Control<RightArrow>("Right", touchControls);
-        Jump jump = Control<Jump>("Jump", touchControls);
-        DownArrow down = Control<DownArrow>("Down", touchControls);
+        LeftArrow left = MakeWithImage<LeftArrow>("Left", touchControls);
+        RightArrow right = MakeWithImage<RightArrow>("Right", touchControls);
+        Jump jump = MakeWithImage<Jump>("Jump", touchControls);
+        DownArrow down = MakeWithImage<DownArrow>("Down", touchControls);
         controls["Left"] = new UnityAction[] { left.LeftArrowPressed, left.LeftArrowReleased };
         controls["Right"] = new UnityAction[] { right.RightArrowPressed, right.RightArrowReleased };
         controls["Jump"] = new UnityAction[] { jump.jumpbtnpressed, jump.jumpbtnreleased };

@@ -396,7 +396,7 @@ namespace UnityEngine
         {
             Time.deltaTime = seconds * Time.timeScale;
             Time.time += Time.deltaTime;
-            List<MonoBehaviour> live = objects.ToList().SelectMany(g => g.GetComponents<MonoBehaviour>()).ToList();
+            List<MonoBehaviour> live = Scripts();
             foreach (MonoBehaviour b in live.Where(b => b.on && !b.started))
             {
                 b.started = true;
@@ -415,6 +415,8 @@ namespace UnityEngine
             frame++;
         }
 
+        static List<MonoBehaviour> Scripts() { return objects.ToList().SelectMany(g => g.GetComponents<MonoBehaviour>()).ToList(); }
+
         static void Load(string name)
         {
             foreach (GameObject go in objects.ToList())
@@ -427,7 +429,7 @@ namespace UnityEngine
             scenes[Application.loadedLevel].Value();
             building = false;
             foreach (GameObject root in Roots()) Refresh(root);
-            foreach (MonoBehaviour b in objects.ToList().SelectMany(g => g.GetComponents<MonoBehaviour>()).Where(b => b.on))
+            foreach (MonoBehaviour b in Scripts().Where(b => b.on))
             {
                 Send(b, "OnLevelWasLoaded", Application.loadedLevel);
             }
@@ -436,12 +438,8 @@ namespace UnityEngine
 
         static void Destroy(GameObject go)
         {
-            foreach (MonoBehaviour b in go.GetComponents<MonoBehaviour>().Where(b => b.on))
-            {
-                b.on = false;
-                routines.RemoveAll(r => r.owner == b);
-                Send(b, "OnDisable");
-            }
+            go.active = false;
+            Refresh(go);
             go.destroyed = true;
             foreach (Component c in go.components) c.destroyed = true;
             objects.Remove(go);
