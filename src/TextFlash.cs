@@ -64,7 +64,7 @@ public class TextFlash : MonoBehaviour {
         {
             flashingText.text = blankText;
             yield return new WaitForSeconds(.25f);
-            flashingText.text = textToFlash;
+            flashingText.text = isBlinking ? textToFlash : blankText;
             yield return new WaitForSeconds(.25f);
         }
     }
@@ -73,8 +73,7 @@ public class TextFlash : MonoBehaviour {
     {
         yield return new WaitForSeconds(3f);
         isBlinking = false;
-        // After stopping, the text is left blank; BlinkText may still write once more before its
-        // loop sees isBlinking false.
+        // After stopping, the text is left blank.
         flashingText.text = staticText;
     }
 }

@@ -142,6 +142,8 @@ public class JobTests
         Assert.Equal("-10 Seconds", play.Text("Flash"));
         play.Run("wait 0.25");
         Assert.Equal("", play.Text("Flash"));
+        play.Run("wait 3.5");
+        Assert.Equal("", play.Text("Flash"));
     }
 
     [Fact]
