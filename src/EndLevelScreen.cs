@@ -198,7 +198,7 @@ public class EndLevelScreen : MonoBehaviour {
                 // here, because reaching the secret exit is the unlock.
                 Application.LoadLevel(SceneNameTest.instance.AlternateNextLevel);
                 Debug.Log(SceneNameTest.instance.AlternateNextLevel);
-                selectWorldScreen.SetActive(true);
+                selectWorldScreen.SetActive(false);
                 // Cleared only after the load has been started. If the save had not finished, the
                 // flag stays set and the next press tries the secret route again.
                 SecretFinish = false;
@@ -223,8 +223,8 @@ public class EndLevelScreen : MonoBehaviour {
                     //go to level screen
                     selectWorldScreen.SetActive(true);
                 }
-                // The end-game panels are reached through GameManager.Instance. A later press of
-                // this button still loads nextLevel below.
+                // The end-game panels are reached through GameManager.Instance. The end-game scene
+                // is loaded here, so it is not loaded again below.
                 if (nextLevel == "EndGameScene")
                 {
                     Application.LoadLevel(nextLevel);
@@ -234,7 +234,10 @@ public class EndLevelScreen : MonoBehaviour {
                     GameManager.Instance.creditsScreen.SetActive(true);
                 }
                 //load level
-                Application.LoadLevel(nextLevel);
+                else
+                {
+                    Application.LoadLevel(nextLevel);
+                }
             }
         }
     }

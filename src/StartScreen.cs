@@ -87,9 +87,8 @@ public class StartScreen : MonoBehaviour
 
 
         // InterstitialLoaded acts as a one-shot reward flag: lives refill to REFILLAMOUNT and the
-        // flag is cleared so it happens once. AdManager.Instance is not null-checked here, unlike
-        // OnEnable.
-        if (AdManager.Instance.InterstitialLoaded)
+        // flag is cleared so it happens once. Without an ad manager there is no reward.
+        if (AdManager.Instance != null && AdManager.Instance.InterstitialLoaded)
         {
             PlayerManager.LIFECOUNT = PlayerManager.REFILLAMOUNT;
             RespawnPanel.SetActive(true);

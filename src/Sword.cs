@@ -39,8 +39,9 @@ public class Sword : MonoBehaviour
 	private void OnEnable()
 	{
 		// Clearing both flags here and on disable means a stab or swing never carries over from
-		// one equip to the next.
+		// one equip to the next. The collider that OnDisable turned off is turned back on.
 		swingDown = downwardStab = false;
+		swordCollider.enabled = true;
 	}
 
 	// When the sword is unequipped

@@ -99,6 +99,7 @@ public class JobTests
         Play play = new Play();
         play.Begin("DesertWorld", "Level1-1");
         Player player = play.Player;
+        Assert.True(player.GetComponentInChildren<Sword>().swordCollider.enabled);
         play.Run("press Right", "wait 1", "release Right");
         float x = player.transform.position.x;
         Assert.InRange(x, -0.5f, 0.5f);

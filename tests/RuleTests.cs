@@ -74,6 +74,7 @@ public class RuleTests
         Assert.True(LevelManager.GrassSecret1);
         Assert.False(LevelManager.DesertSecret1);
         Assert.Equal("Level 2-9", play.Text("LevelID"));
+        Assert.False(GameManager.Instance.endLevelScreen.GetComponent<EndLevelScreen>().selectWorldScreen.activeSelf);
 
         // Level 9 goes back to the world select while level 10 is not unlocked.
         play.Run("click TapToPlay", "touch Finish", "click Next", "wait 0.1");
