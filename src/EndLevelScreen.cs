@@ -170,20 +170,20 @@ public class EndLevelScreen : MonoBehaviour {
             // The secret exit is identified by world alone. Flooring LevelEnded and adding 0.9
             // maps any level of world 2, e.g. 2.01 or 2.5, to 2.9. So the world-1 secret is
             // credited whichever level of world 1 the flag was set on.
-            float temp = Mathf.FloorToInt(LevelEnded) + 0.9f;
+            float secretLevel = Mathf.FloorToInt(LevelEnded) + 0.9f;
             // Setting the secret flag before the save stores the unlock. CheckNextLevel also reads
             // this flag later to send the player down the alternate route.
-            if(temp == 1.9f) { LevelManager.DesertSecret1 = true;
+            if(secretLevel == 1.9f) { LevelManager.DesertSecret1 = true;
                 Social.ReportProgress(DesertSec, 100.0f, (bool success) =>
                 {
                 });
             }
-            if(temp == 2.9f) { LevelManager.GrassSecret1 = true;
+            if(secretLevel == 2.9f) { LevelManager.GrassSecret1 = true;
                 Social.ReportProgress(GrassSec, 100.0f, (bool success) =>
                 {
                 });
             }
-            if(temp == 3.9f) { LevelManager.IceSecret1 = true;
+            if(secretLevel == 3.9f) { LevelManager.IceSecret1 = true;
                
                 Social.ReportProgress(IceSec, 100.0f, (bool success) =>
                 {

@@ -24,9 +24,9 @@ public class RollingRock: MonoBehaviour
 	// Update is called once per frame
 	void Update () 
 	{
-		Vector3 currRotationSpeed = transform.eulerAngles;
-		currRotationSpeed += rotationSpeed;
-		transform.eulerAngles = currRotationSpeed;
+		Vector3 currRotation = transform.eulerAngles;
+		currRotation += rotationSpeed;
+		transform.eulerAngles = currRotation;
 
 		Vector3 Newpos = transform.position;
 		// The travel direction follows the sign of the spin. With speed 5 and z = 5, x falls by 5
