@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>The rules the jobs rest on: medals, records, unlocks, routes, saving and the timer.</summary>
+/// <summary>The rules the features rest on: medals, records, unlocks, routes, saving and the timer.</summary>
 public class RuleTests
 {
     [Theory]

@@ -4,8 +4,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>One test for each job of the game, played through the example's scenes and commands.</summary>
-public class JobTests
+/// <summary>One test for each feature of the game, played through the example's scenes and commands.</summary>
+public class FeatureTests
 {
     [Fact]
     public void TitleTapAfterTheSplashOpensTheMainMenuAndLoadsLevelSelect()
